@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class ChoppedOnion : MonoBehaviour
+{
+
+    /// <summary>
+    /// Dropping this onto a "Pan"-tagged collider cooks it and hides this object.
+    /// </summary>
+    private void OnTriggerEnter2D(Collider2D collision)
+    {
+        if(collision.tag == "Pan")
+        {
+            collision.GetComponent<PanController>().CookOnions();
+            FindObjectOfType<MammtControl>().ReportOnionCooking();
+            gameObject.SetActive(false);
+        }
+    }
+}

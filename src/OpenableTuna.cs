@@ -1,0 +1,40 @@
+using UnityEngine;
+
+/// <summary>
+/// Three clicks open the can; extra clicks set the sprite and report again.
+/// </summary>
+public class OpenableTuna : MonoBehaviour
+{
+    int maxChops = 3;
+    int currentChops;
+
+    public Sprite open; 
+
+    SpriteRenderer sr;
+    // Start is called before the first frame update
+    void Start()
+    {
+        sr = GetComponent<SpriteRenderer>();
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        
+    }
+    private void OnMouseDown()
+    {
+        if (currentChops < maxChops)
+        {
+            currentChops++;
+        }
+        
+
+        // The count stays at 3, so this fires on every click from then on.
+        if (currentChops == 3)
+        {
+            sr.sprite = open;
+            FindObjectOfType<MammtControl>().ReportTunaOpened();
+        }
+    }
+}
