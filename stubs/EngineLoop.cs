@@ -241,8 +241,8 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// A new active object in the scene with copies of the original's components and their
-        /// fields.
+        /// A new active object in the scene with copies of the original's components and the
+        /// fields their own classes declare.
         /// </summary>
         internal static GameObject Clone(GameObject original, Vector3 position, Quaternion rotation)
         {
@@ -257,14 +257,11 @@ namespace UnityEngine
                     continue;
                 }
                 Component copy = clone.AddComponent(component.GetType());
-                for (Type t = component.GetType(); t != typeof(Component); t = t.BaseType)
+                for (Type t = component.GetType(); t != typeof(Behaviour) && t != typeof(Component); t = t.BaseType)
                 {
                     foreach (FieldInfo field in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                     {
-                        if ((field.Attributes & FieldAttributes.NotSerialized) == 0)
-                        {
-                            field.SetValue(copy, field.GetValue(component));
-                        }
+                        field.SetValue(copy, field.GetValue(component));
                     }
                 }
             }

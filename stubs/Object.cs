@@ -233,7 +233,6 @@ namespace UnityEngine
     {
         public bool enabled = true;
 
-        [NonSerialized]
         internal bool started;
     }
 
