@@ -22,7 +22,16 @@ public class Player
     {
         EngineLoop.Reset();
         ended = false;
-        if (!Scenes.Build(args))
+        bool known;
+        try
+        {
+            known = Scenes.Build(args);
+        }
+        catch (FormatException)
+        {
+            known = false;
+        }
+        if (!known)
         {
             Console.WriteLine($"unknown scene '{string.Join(" ", args)}'; scenes: {Scenes.USAGE}");
         }
