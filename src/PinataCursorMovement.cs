@@ -46,6 +46,7 @@ public class PinataCursorMovement : MonoBehaviour
     public AudioClip Hit;
     public AudioClip Miss;
     private AudioSource source;
+    private GameObject hitTick;
     
 
 
@@ -289,13 +290,15 @@ public class PinataCursorMovement : MonoBehaviour
 
 
     /// <summary>
-    /// One tick is removed per Space press while overlapping it.
+    /// One tick is removed per Space press while overlapping it. Destroy waits for the end of the
+    /// frame, so a tick already hit is skipped by the frame's later physics steps.
     /// </summary>
     private void OnTriggerStay2D(Collider2D collision)
     {
         isEntered = true;
-        if (Input.GetKeyDown(KeyCode.Space))
+        if (Input.GetKeyDown(KeyCode.Space) && collision.gameObject != hitTick)
         {
+            hitTick = collision.gameObject;
             
             source.PlayOneShot(Hit);
             numberOfTicks -= 1;
