@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Three clicks open the can; extra clicks set the sprite and report again.
+/// Three clicks open the can; extra clicks do nothing.
 /// </summary>
 public class OpenableTuna : MonoBehaviour
 {
@@ -27,14 +27,13 @@ public class OpenableTuna : MonoBehaviour
         if (currentChops < maxChops)
         {
             currentChops++;
-        }
-        
 
-        // The count stays at 3, so this fires on every click from then on.
-        if (currentChops == 3)
-        {
-            sr.sprite = open;
-            FindObjectOfType<MammtControl>().ReportTunaOpened();
+            // Reports once, on the third click.
+            if (currentChops == 3)
+            {
+                sr.sprite = open;
+                FindObjectOfType<MammtControl>().ReportTunaOpened();
+            }
         }
     }
 }
