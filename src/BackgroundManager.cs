@@ -66,7 +66,7 @@ public class BackgroundManager : MonoBehaviour
         isBadTappoRemoved = true ;
         tappo.SetActive(false);
         badBolt.SetActive(true);
-        goodTappo.SetActive(true);
+        goodTappo.SetActive(false);
     }
 
     public void RemoveBadBolt()

@@ -35,13 +35,16 @@ public class RepairTests
     public void TheNewBoltOrGoodCapPutOnTooEarlyDoNothing()
     {
         Player player = Play.Scene("repair");
-        player.Lines("drag Cap 6 1", "drag GoodCap 0 1", "wait 1");
+        BackgroundManager manager = player.Get<BackgroundManager>("Background");
+        player.Lines("drag Cap 6 1");
+        manager.PutTappoAgain();
         Assert.Equal(-1, Play.Loaded);
         Assert.True(player.Shown("Hand"));
-        player.Get<BackgroundManager>("Background").PutGoodBolt();
+        manager.PutGoodBolt();
         Assert.False(player.Shown("FittedScrew"));
 
-        player.Lines("drag BadBolt 6 0", "drag BadScrew 6 -1", "drag NewScrew 0 -1", "drag GoodCap 0 1", "wait 1");
+        player.Lines("drag BadBolt 6 0", "drag BadScrew 6 -1", "drag NewScrew 0 -1");
+        manager.PutTappoAgain();
         Assert.Equal(-1, Play.Loaded);
         Assert.Equal("FittedScrew", player.Sprite("FittedScrew"));
         player.Lines("drag NewBolt 0 0", "drag GoodCap 0 1");
