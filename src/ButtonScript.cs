@@ -32,11 +32,9 @@ public class ButtonScript : MonoBehaviour
     IEnumerator ChangeSprite()
     {
         SpriteRenderer sr = this.gameObject.GetComponent<SpriteRenderer>();
-        List<Sprite> s = sprites;
-        int c = index + 1;
-        index = c;
+        index++;
         // Modulo wraps index around the sprite list; index itself keeps growing.
-        sr.sprite = s[c%sprites.Count];
+        sr.sprite = sprites[index % sprites.Count];
         yield return null;
     }
 
