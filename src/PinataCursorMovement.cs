@@ -182,9 +182,7 @@ public class PinataCursorMovement : MonoBehaviour
         {
             speed = -speed;
         }
-        float sf = 1f;
-
-        angle += speed * Time.deltaTime * sf;
+        angle += speed * Time.deltaTime;
 
         x = Mathf.Cos(angle) * rad;
         // The negative sign puts angles between 0 and pi below the centre, matching where the
