@@ -21,9 +21,7 @@ public class RPGHealthBar : MonoBehaviour
 
     private void PositionHealthBar()
     {
-
-        Vector3 pos = transform.position;
-        bar.position = new Vector3(pos.x, pos.y, pos.z);
+        bar.position = transform.position;
     }
 
     public void AddHealth(int value)
