@@ -122,7 +122,6 @@ public class MammtControl : MonoBehaviour
     {
         pastaPlaced = true;
         Hand.SetActive(false);
-        Hand.SetActive(false);
         Arrow.SetActive(true);
     }
 }
