@@ -43,7 +43,7 @@ public class ChoppableOlive : MonoBehaviour
             {
                 sr.sprite = Chop3;
             }
-            if (currentChop == 16)
+            if (currentChop == maxChop)
             {
                 sr.sprite = Chop4;
             }

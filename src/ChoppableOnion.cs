@@ -40,7 +40,7 @@ public class ChoppableOnion : MonoBehaviour
             sr.sprite = Chop2;
         }
         // Every click after the ninth reports the chop again.
-        if (currentChops == 9)
+        if (currentChops == maxChops)
         {
             FindObjectOfType<MammtControl>().ReportOnionChopped();
         }

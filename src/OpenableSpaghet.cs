@@ -29,7 +29,7 @@ public class OpenableSpaghet : MonoBehaviour
 
 
         // The count stays at 3, so this fires on every click from then on.
-        if (currentChops == 3)
+        if (currentChops == maxChops)
         {
             FindObjectOfType<MammtControl>().ReportPastaOpened();
         }

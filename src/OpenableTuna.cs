@@ -29,7 +29,7 @@ public class OpenableTuna : MonoBehaviour
             currentChops++;
 
             // Reports once, on the third click.
-            if (currentChops == 3)
+            if (currentChops == maxChops)
             {
                 sr.sprite = open;
                 FindObjectOfType<MammtControl>().ReportTunaOpened();
