@@ -44,7 +44,7 @@ public class WashPlate : MonoBehaviour
     int platesLeft;
     WashKey lastPressed;
 
-    IEnumerator startTime;
+    IEnumerator dropTimer;
 
     AudioSource source;
 
@@ -112,7 +112,7 @@ public class WashPlate : MonoBehaviour
         lastPressed = WashKey.A;
 
         // Initialize Coroutine
-        startTime = DropPlate();
+        dropTimer = DropPlate();
 
         // Initilize stacks
         dirtyPlates = dirtyStack.GetComponent<PlateStack>().plates;
@@ -145,7 +145,7 @@ public class WashPlate : MonoBehaviour
         {
             hasPlate = true;
             timesWashed = 0;
-            StartCoroutine(startTime = DropPlate());
+            StartCoroutine(dropTimer = DropPlate());
             leftHand.GetComponent<SpriteRenderer>().sprite = sprites[1];
             Debug.Log("Taken plate");
 
@@ -173,7 +173,7 @@ public class WashPlate : MonoBehaviour
         } else {
             WrongButton();
             leftHand.GetComponent<SpriteRenderer>().sprite = sprites[0];
-            StopCoroutine(startTime);
+            StopCoroutine(dropTimer);
             Debug.Log("Dropped plate in pickplate");
         }
         Debug.Log(platesLeft);
@@ -238,7 +238,7 @@ public class WashPlate : MonoBehaviour
                 {
                     // Wrong control scheme then drop the plate and stop the coroutine
                     WrongButton();
-                    StopCoroutine(startTime);
+                    StopCoroutine(dropTimer);
                     leftHand.GetComponent<SpriteRenderer>().sprite = sprites[0];
                     
                     Debug.Log("Wrong button in washed");
@@ -247,7 +247,7 @@ public class WashPlate : MonoBehaviour
         } else {
             WrongButton();
             leftHand.GetComponent<SpriteRenderer>().sprite = sprites[0];
-            StopCoroutine(startTime);
+            StopCoroutine(dropTimer);
             Debug.Log("Too many washing things");
         }
     }
@@ -283,7 +283,7 @@ public class WashPlate : MonoBehaviour
 
         }
         // Stops the drop timer on every E press, successful or not.
-        StopCoroutine(startTime);
+        StopCoroutine(dropTimer);
 
     }
 
